@@ -1,6 +1,10 @@
 namespace BelbeVo
 {
     public delegate void ChartUpdatedEventHandler(object sender, ChartUpdatedEventArgs e);
+
+    public class ChartUpdatedEventArgs : System.EventArgs
+    {
+    }
 }
 namespace BelbeVo
 {
