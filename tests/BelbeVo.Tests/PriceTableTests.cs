@@ -10,7 +10,7 @@ namespace BelbeVo.Tests
     /// </summary>
     public class PriceTableTests
     {
-        internal static DataTable ReadCsv(params string[] lines)
+        private static DataTable ReadCsv(params string[] lines)
         {
             string file = Path.GetTempFileName();
             File.WriteAllLines(file, lines);
