@@ -65,7 +65,7 @@ namespace BelbeVo
         private void Trade_Click(object sender, EventArgs e)
         {
             DataRowView row = (DataRowView)dgvPrices.CurrentRow.DataBoundItem;
-            double close = Convert.ToDouble(row["Close"]);
+            double close = Convert.ToDouble(row["Close"], System.Globalization.CultureInfo.InvariantCulture);
             account.ExecuteTransaction(txtSymbol.Text, stockQuotes.YahooDatetoDateTime((string)row["Date"]), close, ((Button)sender).Text);
             lblStatus.Text = string.Format("Cash: {0:F2}  Value: {1:F2}  State: {2}  Trades: {3}",
                 account.Cash, account.GetValue(close), account.State, account.NumberofTransactions);

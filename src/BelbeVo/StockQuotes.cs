@@ -65,7 +65,7 @@ namespace BelbeVo
                 if (StrAry.Length > 1)
                 {
                     string sCurrAskVal = StrAry[1];
-                    CurrentPrice = Convert.ToDouble(sCurrAskVal);
+                    CurrentPrice = Convert.ToDouble(sCurrAskVal, this.myUSA);
                 }
             }
             catch (Exception)
@@ -136,7 +136,7 @@ namespace BelbeVo
                 //  old date protection
                 if ((string)row["RSI"] != "")
                 {
-                    curDouble = Convert.ToDouble((string)row["RSI"]);
+                    curDouble = Convert.ToDouble((string)row["RSI"], this.myUSA);
                     curDate = YahooDatetoDateTime(SdId);
                     // The window is exclusive at both ends: a row dated exactly mxEndDate or
                     // EndDate is skipped, because only strictly positive or strictly negative day
@@ -189,7 +189,7 @@ namespace BelbeVo
                 SdId = "xx";
                 SdId = (string)row["Close"];
                 SdId = (string)row["Date"];
-                curDouble = Convert.ToDouble((string)row["Close"]);
+                curDouble = Convert.ToDouble((string)row["Close"], this.myUSA);
                 curDate = YahooDatetoDateTime(SdId);
                 if((curDate - mxEndDate).Days > 0)
                 {

@@ -27,8 +27,8 @@ namespace BelbeVo
 
             for (int i = 1; i < symbolHistory.Rows.Count; i++)
             {
-                prevClose = Convert.ToDouble(symbolHistory.Rows[i - 1]["Close"]);
-                close = Convert.ToDouble(symbolHistory.Rows[i]["Close"]);
+                prevClose = Convert.ToDouble(symbolHistory.Rows[i - 1]["Close"], System.Globalization.CultureInfo.InvariantCulture);
+                close = Convert.ToDouble(symbolHistory.Rows[i]["Close"], System.Globalization.CultureInfo.InvariantCulture);
 
                 // Sums the gains and losses of the first period-1 changes. An unchanged close
                 // counts as a zero loss.

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -58,6 +59,17 @@ namespace BelbeVo.Tests
             StockQuotes quotes = new StockQuotes();
             Assert.Equal(23.61, quotes.Current("ACME"));
             Assert.Equal(0, quotes.Current("NOSUCH"));
+            // The service writes a dot, also where the machine's culture writes a comma.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(23.61, quotes.Current("ACME"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
