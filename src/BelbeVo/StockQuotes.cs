@@ -87,10 +87,7 @@ namespace BelbeVo
             string root = System.Windows.Forms.Application.StartupPath;
             DirectoryInfo DataDir = new DirectoryInfo(root + "\\DataStocks");
             FileInfo[] DataFile = DataDir.GetFiles("*.csv");
-            // Takes the directory of the second .csv file found, so at least two .csv files must
-            // exist in DataStocks or this throws. Only that file's directory is used, not the file
-            // itself.
-            string aFilename = DataFile[1].Directory + "\\" + symbol + ".csv";
+            string aFilename = DataDir + "\\" + symbol + ".csv";
             DataTable dtOld = cv.PopulateDataTableFromUploadedFile(aFilename);
             // The high is searched over the 52 weeks before startDate, so it must run on the full
             // table before it is trimmed to startDate..endDate.
@@ -106,7 +103,7 @@ namespace BelbeVo
             string root = System.Windows.Forms.Application.StartupPath;
             DirectoryInfo DataDir = new DirectoryInfo(root + "\\DataStocks");
             FileInfo[] DataFile = DataDir.GetFiles("*.csv");
-            string aFilename = DataFile[1].Directory + "\\aarsi2.csv";
+            string aFilename = DataDir + "\\aarsi2.csv";
             DataTable dtOld = cv.PopulateDataTableFromUploadedFile(aFilename);
             // The search window is the week before startDate, on the untrimmed table.
             DateAtMax = this.FindRSI(dtOld, startDate, 1);
