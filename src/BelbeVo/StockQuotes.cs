@@ -55,10 +55,11 @@ namespace BelbeVo
 
                 HttpWebRequest wrlWebRequest = (HttpWebRequest)WebRequest.Create(url);
                 HttpWebResponse httpWRes = (HttpWebResponse)wrlWebRequest.GetResponse();
-                StreamReader responseStreamReader = new StreamReader(httpWRes.GetResponseStream(), Encoding.ASCII);
-                string sQuote = responseStreamReader.ReadLine();
-
-                responseStreamReader.Close();
+                string sQuote;
+                using (StreamReader responseStreamReader = new StreamReader(httpWRes.GetResponseStream(), Encoding.ASCII))
+                {
+                    sQuote = responseStreamReader.ReadLine();
+                }
                 string[] StrAry = sQuote.Split(',');
                 // Field 1 of the returned line is the last trade price. A response with a single
                 // field leaves the result at 0.
