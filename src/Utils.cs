@@ -189,7 +189,15 @@ public class Utils
         if (ofd.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
         {
             DataTable dt = new DataTable();
-            dt.ReadXml(ofd.FileName);
+            try
+            {
+                dt.ReadXml(ofd.FileName);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                return;
+            }
             // Merge adds the file's rows to the caller's table, and the schema loaded from the
             // file decides how they combine.
             DataTabeltoLoad.Merge(dt);
@@ -216,8 +224,9 @@ public class Utils
                 dt.TableName = "Account";
                 dt.WriteXml(sfd.FileName, System.Data.XmlWriteMode.WriteSchema);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
     }
@@ -251,8 +260,9 @@ public class Utils
                     OnExportDataTableToCSV(dt, sfd.FileName);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
     }
