@@ -297,7 +297,7 @@ public class Utils
 
 
     /// <summary>
-    /// Fields are written unquoted, so commas or line breaks inside values change the columns.
+    /// A value holding a comma, quote or line break is written in quotes, with its quotes doubled.
     /// DBNull is written as an empty field. If writing throws, the writer is never closed.
     /// </summary>
     public static void OnExportDataTableToCSV(DataTable dt, String FileName)
@@ -319,7 +319,12 @@ public class Utils
             {
                 if (!Convert.IsDBNull(dr[i]))
                 {
-                    sw.Write(dr[i].ToString());
+                    string s = dr[i].ToString();
+                    if (s.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) >= 0)
+                    {
+                        s = "\"" + s.Replace("\"", "\"\"") + "\"";
+                    }
+                    sw.Write(s);
                 }
                 if (i < iColCount - 1)
                 {

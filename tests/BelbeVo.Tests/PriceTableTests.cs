@@ -44,6 +44,12 @@ namespace BelbeVo.Tests
             Assert.Equal("11", read.Rows[1]["Close"]);
             Assert.Equal("", read.Rows[0]["RSI"]);
             Assert.Equal("61.5", read.Rows[2]["RSI"]);
+
+            // A value holding a comma or quote stays one field.
+            prices.Rows[0]["RSI"] = "4,5 \"x\"";
+            Utils.OnExportDataTableToCSV(prices, file);
+            Assert.Equal("10,\"4,5 \"\"x\"\"\"", File.ReadAllLines(file)[1]);
+            File.Delete(file);
         }
 
         [Fact]
