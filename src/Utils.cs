@@ -116,7 +116,7 @@ public class Utils
     {
         Version v = Assembly.GetExecutingAssembly().GetName().Version;
         DateTime dt = (new DateTime(2000, 1, 1)).AddDays(v.Build).AddSeconds(v.Revision * 2);
-        return string.Format(@"{0:MM/dd/yyyy}", dt);
+        return string.Format(System.Globalization.CultureInfo.InvariantCulture, @"{0:MM/dd/yyyy}", dt);
     }
     public static string VersionDateCompiled()
     {

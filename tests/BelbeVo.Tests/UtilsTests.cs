@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using Xunit;
 
 namespace BelbeVo.Tests
@@ -41,6 +43,17 @@ namespace BelbeVo.Tests
             Version v = program.GetName().Version;
             DateTime built = new DateTime(2000, 1, 1).AddDays(v.Build).AddSeconds(v.Revision * 2);
             Assert.Equal(built.ToString("MM/dd/yyyy"), Utils.DateCompiled());
+            // The version page writes the date with slashes, whatever the machine's culture.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(built.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture), Utils.DateCompiled());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
             // 1.0.* stamps the local build time, so it lies near the time the program was written.
             Assert.InRange(File.GetLastWriteTime(program.Location) - built, TimeSpan.FromDays(-1), TimeSpan.FromDays(1));
         }
