@@ -31,8 +31,7 @@ public class Utils
     }
 
     /// <summary>
-    /// Returns false when navigation throws. A match at index 0 also returns false, because the
-    /// test is i &gt; 0 rather than i &gt;= 0.
+    /// Returns false when navigation throws.
     /// </summary>
     public static bool IsStringOnWebPage(string url, string findString)
     {
@@ -48,7 +47,7 @@ public class Utils
         catch
         { return false; }
         int i = wb.DocumentText.IndexOf(findString);
-        if (i > 0)
+        if (i >= 0)
             return true;
         return false;
     }
@@ -148,6 +147,8 @@ public class Utils
         return false;
     }
 
+    private static Random r = new Random();
+
     /// <summary>
     /// The upper bound of Next is exclusive, so EndDate itself is never returned. A range under
     /// half a day rounds to 0, which always yields StartDate. An end before the start throws.
@@ -155,9 +156,6 @@ public class Utils
     public static DateTime GetRandomDate(DateTime StartDate, DateTime EndDate)
     {
         DateTime dtBase = StartDate;
-        // A new time-seeded Random on each call can repeat its value when calls come in quick
-        // succession.
-        Random r = new Random();
         int iDay;
         TimeSpan ts = EndDate - StartDate;
         iDay = r.Next(0, (int)Math.Round(ts.TotalDays));
@@ -268,8 +266,7 @@ public class Utils
     }
 
     /// <summary>
-    /// Returns "" if the Documents path cannot be built or created. The folder is created even when
-    /// CreateIfMissing is false.
+    /// Returns "" if the Documents path cannot be built or created.
     /// </summary>
     public static string GetDefaultDocumentPath(string AppSubDir, bool CreateIfMissing)
     {
@@ -278,7 +275,7 @@ public class Utils
         {
             sPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             sPath = sPath + "\\" + AppSubDir;
-            if (!Directory.Exists(sPath))
+            if (CreateIfMissing && !Directory.Exists(sPath))
             {
                 Directory.CreateDirectory(sPath);
             }
