@@ -87,7 +87,6 @@ namespace BelbeVo
             CSVopps cv = new CSVopps();
             string root = System.Windows.Forms.Application.StartupPath;
             DirectoryInfo DataDir = new DirectoryInfo(root + "\\DataStocks");
-            FileInfo[] DataFile = DataDir.GetFiles("*.csv");
             string aFilename = DataDir + "\\" + symbol + ".csv";
             DataTable dtOld = cv.PopulateDataTableFromUploadedFile(aFilename);
             // The high is searched over the 52 weeks before startDate, so it must run on the full
@@ -103,7 +102,6 @@ namespace BelbeVo
             CSVopps cv = new CSVopps();
             string root = System.Windows.Forms.Application.StartupPath;
             DirectoryInfo DataDir = new DirectoryInfo(root + "\\DataStocks");
-            FileInfo[] DataFile = DataDir.GetFiles("*.csv");
             string aFilename = DataDir + "\\aarsi2.csv";
             DataTable dtOld = cv.PopulateDataTableFromUploadedFile(aFilename);
             // The search window is the week before startDate, on the untrimmed table.
