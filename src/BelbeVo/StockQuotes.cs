@@ -30,8 +30,7 @@ namespace BelbeVo
        public DateTime YahooDatetoDateTime(string YahooDate)
         {
             //      the yahoo dates do not parse normal because of the leading zeros
-            string date = YahooDate;
-            string[] dArray = date.Split('-');
+            string[] dArray = YahooDate.Split('-');
             // Splits on '-' and takes year, month, day in that order, so the input must be
             // "yyyy-MM-dd". Each part goes through Convert.ToInt32, so "2014-03-07" gives 2014, 3
             // and 7 regardless of leading zeros.
@@ -65,8 +64,7 @@ namespace BelbeVo
                 // field leaves the result at 0.
                 if (StrAry.Length > 1)
                 {
-                    string sCurrAskVal = StrAry[1];
-                    CurrentPrice = Convert.ToDouble(sCurrAskVal, this.myUSA);
+                    CurrentPrice = Convert.ToDouble(StrAry[1], this.myUSA);
                 }
             }
             catch (Exception)
@@ -115,29 +113,28 @@ namespace BelbeVo
             DateTime dtRes;
             dtRes = new DateTime();
             // With weeks = 1 the window runs from 7 days before EndDate up to EndDate.
-            DateTime mxEndDate = EndDate.AddDays(-1*(weeks * 7));
+            DateTime windowStart = EndDate.AddDays(-1*(weeks * 7));
 
             DateTime curDate;
             
             double curDouble = 0;
             double mxDouble = 0;
             
-            string SdId = "xx";
+            string sDate;
             foreach (DataRow row in OldTable.Rows)
             {
-                SdId = "xx";
-                SdId = (string)row["Date"];
+                sDate = (string)row["Date"];
 
  
                 //  old date protection
                 if ((string)row["RSI"] != "")
                 {
                     curDouble = Convert.ToDouble((string)row["RSI"], this.myUSA);
-                    curDate = YahooDatetoDateTime(SdId);
-                    // The window is exclusive at both ends: a row dated exactly mxEndDate or
+                    curDate = YahooDatetoDateTime(sDate);
+                    // The window is exclusive at both ends: a row dated exactly windowStart or
                     // EndDate is skipped, because only strictly positive or strictly negative day
                     // differences pass.
-                    if ((curDate - mxEndDate).Days > 0)
+                    if ((curDate - windowStart).Days > 0)
                     { 
                         if ((curDate - EndDate).Days < 0)
                         {
@@ -147,7 +144,7 @@ namespace BelbeVo
                                 // compares against 0, so any value above 50 there is returned.
                                 if (mxDouble < curDouble  && curDouble > 50)
                                 {
-                                    dtRes = DateTime.ParseExact(SdId, "yyyy-MM-dd", null);
+                                    dtRes = DateTime.ParseExact(sDate, "yyyy-MM-dd", null);
                                     return dtRes;
                                 }
                                 else
@@ -159,7 +156,7 @@ namespace BelbeVo
 
             // When no row qualifies, the start of the window (EndDate minus weeks*7 days) is
             // returned instead of a default date.
-            return mxEndDate;
+            return windowStart;
     
         }
 
@@ -169,25 +166,23 @@ namespace BelbeVo
 
             DateTime dtRes;
             dtRes = new DateTime();
-            DateTime mxEndDate;
+            DateTime windowStart;
             // With weeks = 52 the window covers the 364 days before EndDate. For EndDate
             // 2014-06-30 it starts at 2013-07-01.
-            mxEndDate = EndDate.AddDays(-1*(weeks * 7));
+            windowStart = EndDate.AddDays(-1*(weeks * 7));
 
             DateTime curDate;
             
             double curDouble = 0;
             double mxDouble = 0;
             
-            string SdId = "xx";
+            string sDate;
             foreach (DataRow row in OldTable.Rows)
             {
-                SdId = "xx";
-                SdId = (string)row["Close"];
-                SdId = (string)row["Date"];
+                sDate = (string)row["Date"];
                 curDouble = Convert.ToDouble((string)row["Close"], this.myUSA);
-                curDate = YahooDatetoDateTime(SdId);
-                if((curDate - mxEndDate).Days > 0)
+                curDate = YahooDatetoDateTime(sDate);
+                if((curDate - windowStart).Days > 0)
                 {
                     if ((curDate - EndDate).Days < 0)
                     {
@@ -197,7 +192,7 @@ namespace BelbeVo
                         if (curDouble > mxDouble)
                         {
                             mxDouble = curDouble;
-                            dtRes = DateTime.ParseExact(SdId, "yyyy-MM-dd", null);
+                            dtRes = DateTime.ParseExact(sDate, "yyyy-MM-dd", null);
                         }
                     }
                 }
@@ -216,13 +211,12 @@ namespace BelbeVo
                 NewTable = OldTable.Clone();
                 DateTime curDate;
                 
-                string SdId = "xx";
+                string sDate;
                 foreach (DataRow row2 in OldTable.Rows)
                 {
-                    SdId = "xx";
-                    SdId = (string)row2["Date"];
+                    sDate = (string)row2["Date"];
 
-                    curDate = YahooDatetoDateTime(SdId);
+                    curDate = YahooDatetoDateTime(sDate);
                     // Rows dated exactly startDate or endDate are excluded.
                     if ((curDate - startDate).Days > 0)
                     {
