@@ -24,8 +24,7 @@ public class Utils
         }
         catch
         { return null; }
-        string sz = "kogut";
-        int i = wb.DocumentText.IndexOf(sz);
+        int i = wb.DocumentText.IndexOf(BelbeVo.Constants.sWebSubString);
         i++;
         return wb.DocumentTitle;
     }
@@ -75,7 +74,7 @@ public class Utils
         if (iBegin < 0)
             return s;
         int i = 0;
-        int iEnd = 0;
+        int iLength = 0;
 
         for (i = iBegin; i < wb.DocumentText.Length; i++)
         {
@@ -89,14 +88,14 @@ public class Utils
         // subject to the 255 limit.
         iBegin = sTag.Length + iBegin;
         // Example: tag "v[" found at 10 and ']' at 17 gives start 12 and length 5.
-        iEnd = i - iBegin;
+        iLength = i - iBegin;
 
-        if (iEnd < 0)
+        if (iLength < 0)
             return s;
-        if (iEnd > 255)
+        if (iLength > 255)
             return s;
 
-        s = wb.DocumentText.Substring(iBegin, iEnd);
+        s = wb.DocumentText.Substring(iBegin, iLength);
         return s;
     }
 
@@ -155,11 +154,10 @@ public class Utils
     /// </summary>
     public static DateTime GetRandomDate(DateTime StartDate, DateTime EndDate)
     {
-        DateTime dtBase = StartDate;
         int iDay;
         TimeSpan ts = EndDate - StartDate;
         iDay = r.Next(0, (int)Math.Round(ts.TotalDays));
-        return dtBase.AddDays(iDay);
+        return StartDate.AddDays(iDay);
     }
 
     // finds the offset of a control to the form
@@ -171,8 +169,7 @@ public class Utils
         // or pCtrl becomes null.
         for (pCtrl = ctrl.Parent; !(pCtrl is Form); pCtrl = pCtrl.Parent)
         {
-            Point ptParent = pCtrl.Location;
-            pt.Offset(ptParent.X, pCtrl.Location.Y);
+            pt.Offset(pCtrl.Location.X, pCtrl.Location.Y);
         }
         return pt;
     }
@@ -217,10 +214,9 @@ public class Utils
         {
             try
             {
-                DataTable dt = DataTabeltoSave;
-                // Renames the caller's table itself, since dt is the same object and not a copy.
-                dt.TableName = "Account";
-                dt.WriteXml(sfd.FileName, System.Data.XmlWriteMode.WriteSchema);
+                // Renames the caller's table itself.
+                DataTabeltoSave.TableName = "Account";
+                DataTabeltoSave.WriteXml(sfd.FileName, System.Data.XmlWriteMode.WriteSchema);
             }
             catch (Exception ex)
             {
@@ -245,17 +241,16 @@ public class Utils
         {
             try
             {
-                DataTable dt = DataTabeltoSave;
-                dt.TableName = "Account";
+                DataTabeltoSave.TableName = "Account";
                 // FilterIndex counts from 1, so 1 is the xml entry and anything else is written as
                 // CSV.
                 if (sfd.FilterIndex == 1)
                 {
-                    dt.WriteXml(sfd.FileName, System.Data.XmlWriteMode.WriteSchema);
+                    DataTabeltoSave.WriteXml(sfd.FileName, System.Data.XmlWriteMode.WriteSchema);
                 }
                 else
                 {
-                    OnExportDataTableToCSV(dt, sfd.FileName);
+                    OnExportDataTableToCSV(DataTabeltoSave, sfd.FileName);
                 }
             }
             catch (Exception ex)

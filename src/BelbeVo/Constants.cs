@@ -19,7 +19,7 @@ namespace BelbeVo
         public const string sAppReportingURLtwo = "http://appsite.example/two";
         public const string sAppReportingURLthree = "http://appsite.example/three";
         /// <summary>
-        /// Search text with the same value as the literal used in Utils.GetWebPageTitle.
+        /// Search text that Utils.GetWebPageTitle looks for.
         /// </summary>
         public const string sWebSubString = "kogut";
     }
