@@ -36,11 +36,9 @@ namespace BelbeVo
         {
             FilePath = Path;
 
-            string FileN = StocksFile;
-
             this.HasSymbols = false;
 
-            string file = Path +"\\"+ FileN;
+            string file = Path +"\\"+ StocksFile;
             try
             {
                 using (StreamReader sr = new StreamReader(file))
