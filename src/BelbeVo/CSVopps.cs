@@ -4,8 +4,8 @@ using System.IO;
 namespace BelbeVo
 {
     /// <summary>
-    /// Reads the CSV files that Utils.OnExportDataTableToCSV writes: the first line names the
-    /// columns and every later non-empty line is one row of strings.
+    /// Reads the price files in DataStocks: the first line names the columns and every later
+    /// non-empty line is one row of strings. Every comma splits, so quoted fields are not joined.
     /// </summary>
     public class CSVopps
     {
